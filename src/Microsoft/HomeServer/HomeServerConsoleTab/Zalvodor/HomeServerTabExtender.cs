@@ -54,7 +54,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.Zalvodor
 				try
 				{
 					System.Reflection.Assembly executingAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-					System.IO.Stream imageStream = executingAssembly.GetManifestResourceStream("$safeprojectname$.Resources.Icon1.ico");
+					System.IO.Stream imageStream = executingAssembly.GetManifestResourceStream("HomeServerConsoleTab.Zalvodor.Resources.Icon1.ico");
 					System.Drawing.Icon imageIcon = new System.Drawing.Icon(imageStream);
 					bitmap = new System.Drawing.Bitmap(imageIcon.ToBitmap());
 				}
