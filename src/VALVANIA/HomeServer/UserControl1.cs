@@ -22,7 +22,8 @@ namespace VALVANIA.HomeServer
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            e.Graphics.FillRectangle(new LinearGradientBrush(this.ClientRectangle, Color.DarkBlue, Color.LightBlue, LinearGradientMode.Vertical), this.ClientRectangle);
+            using (LinearGradientBrush brush = new LinearGradientBrush(this.ClientRectangle, Color.DarkBlue, Color.LightBlue, LinearGradientMode.Vertical))
+                e.Graphics.FillRectangle(brush, this.ClientRectangle);
         }
     }
 	public class UserControl1 : System.Windows.Forms.UserControl
@@ -63,6 +64,7 @@ namespace VALVANIA.HomeServer
                         // Only the defragmentation control goes; the gradient header and panel2
                         // stay.
                         panel2.Controls.Remove(axDkDfrgCtl1);
+                        axDkDfrgCtl1.Dispose();
                         this.ResumeLayout(true);
                     }
                 }

@@ -54,9 +54,10 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.Zalvodor
 				try
 				{
 					System.Reflection.Assembly executingAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-					System.IO.Stream imageStream = executingAssembly.GetManifestResourceStream("HomeServerConsoleTab.Zalvodor.Resources.Icon1.ico");
-					System.Drawing.Icon imageIcon = new System.Drawing.Icon(imageStream);
-					bitmap = new System.Drawing.Bitmap(imageIcon.ToBitmap());
+					using (System.IO.Stream imageStream = executingAssembly.GetManifestResourceStream("HomeServerConsoleTab.Zalvodor.Resources.Icon1.ico"))
+					using (System.Drawing.Icon imageIcon = new System.Drawing.Icon(imageStream))
+					using (System.Drawing.Bitmap iconBitmap = imageIcon.ToBitmap())
+						bitmap = new System.Drawing.Bitmap(iconBitmap);
 				}
 				catch (Exception ex)
 				{
