@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using System.Diagnostics;
-
 namespace Microsoft.HomeServer.HomeServerConsoleTab.Zalvodor
 {
 	/// <summary>
@@ -29,7 +27,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.Zalvodor
 				VALVANIA.HomeServer.UserControl1 userControl = new VALVANIA.HomeServer.UserControl1();
 				userControl.m_height = height;
 				userControl.m_width = width;
-				this.tabControl = (Control)userControl;
+				this.tabControl = userControl;
 				this.tabControl.Width = width;
 				this.tabControl.Height = height;
 			}
@@ -53,8 +51,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.Zalvodor
 				System.Drawing.Bitmap bitmap = null;
 				try
 				{
-					System.Reflection.Assembly executingAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-					using (System.IO.Stream imageStream = executingAssembly.GetManifestResourceStream("HomeServerConsoleTab.Zalvodor.Resources.Icon1.ico"))
+					using (System.IO.Stream imageStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("HomeServerConsoleTab.Zalvodor.Resources.Icon1.ico"))
 					using (System.Drawing.Icon imageIcon = new System.Drawing.Icon(imageStream))
 					using (System.Drawing.Bitmap iconBitmap = imageIcon.ToBitmap())
 						bitmap = new System.Drawing.Bitmap(iconBitmap);
