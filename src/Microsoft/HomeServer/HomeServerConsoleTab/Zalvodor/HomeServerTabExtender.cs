@@ -53,8 +53,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.Zalvodor
 				{
 					using (System.IO.Stream imageStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("HomeServerConsoleTab.Zalvodor.Resources.Icon1.ico"))
 					using (System.Drawing.Icon imageIcon = new System.Drawing.Icon(imageStream))
-					using (System.Drawing.Bitmap iconBitmap = imageIcon.ToBitmap())
-						bitmap = new System.Drawing.Bitmap(iconBitmap);
+						bitmap = imageIcon.ToBitmap();
 				}
 				catch (Exception ex)
 				{
